@@ -1,0 +1,22 @@
+using System;
+using System.Windows.Input;
+
+using Xamarin.Essentials;
+using Xamarin.Forms;
+
+namespace NewEurovisionLyrics.ViewModels
+{
+    /// <summary>
+    /// Shows the about page, with a command that opens a web page in the system browser.
+    /// </summary>
+    public class AboutViewModel : BaseViewModel
+    {
+        public AboutViewModel()
+        {
+            Title = "About";
+            OpenWebCommand = new Command(async () => await Browser.OpenAsync("https://xamarin.com"));
+        }
+
+        public ICommand OpenWebCommand { get; }
+    }
+}
