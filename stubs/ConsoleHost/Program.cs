@@ -77,7 +77,7 @@ static class Program
                 loop.Stop();
                 break;
             default:
-                Console.WriteLine("? commands: menu, tap N, toolbar TEXT, search TEXT, press N, refresh, back, quit");
+                Console.Write("? commands: menu, tap N, toolbar TEXT, search TEXT, press N, refresh, back, quit" + Environment.NewLine + "> ");
                 break;
         }
     }
