@@ -83,12 +83,8 @@ public class JobTests
     public void TappingASongOpensItsLyricsAndBackReturns()
     {
         var app = StartApp();
-        var list = OpenYear(app, 2).Lists[0];
-        WaitFor(() => Rows(Show(app)).Count == 3);
 
-        list.NotifyRowTapped(0);
-
-        var song = Show(app).Page;
+        var song = OpenSong(app, 1);
         Assert.IsType<SongPage>(song);
         Assert.Equal("Spain #es", song.Title);
         Assert.Equal("Letra de ejemplo, línea uno\nRock & Roll, línea dos", song.FindByName<Label>("lblLyrics").Text);
