@@ -1,3 +1,5 @@
+using System.ComponentModel;
+using ConsoleHost;
 using NewEurovisionLyrics.Helpers;
 using NewEurovisionLyrics.Views;
 using Xamarin.Forms;
@@ -44,6 +46,27 @@ public class JobTests
 
         OpenYear(app, 2);
         Assert.Same(kept, Root(app).Detail);
+    }
+
+    [Fact]
+    public void AYearsSongsChangeOnTheMainThread()
+    {
+        var loop = new MainLoop();
+        new Thread(() => loop.Run(TimeSpan.FromSeconds(1), () => { })) { IsBackground = true }.Start();
+        App? app = null;
+        var changedOffLoop = false;
+        loop.Post(() => Root(app = StartApp(loop)).IsPresented = true);
+        WaitFor(() => app != null && Rows(Show(app)).Count == 3);
+
+        loop.Post(() =>
+        {
+            Show(app!).Lists[0].NotifyRowTapped(1);
+            ((INotifyPropertyChanged)Show(app!).Page.BindingContext).PropertyChanged += (sender, e) => changedOffLoop |= !loop.IsCurrentThread;
+        });
+
+        WaitFor(() => Show(app!).Page.Title == "2019 Israel" && Rows(Show(app!)).Count == 3);
+        loop.Stop();
+        Assert.False(changedOffLoop);
     }
 
     [Fact]

@@ -6,6 +6,8 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
 
+using Acr.UserDialogs;
+
 using Xamarin.Forms;
 
 using NewEurovisionLyrics.Models;
@@ -134,9 +136,8 @@ namespace NewEurovisionLyrics.ViewModels
             try
             {
                 songsList.Clear();
-                // ConfigureAwait(false) means the rest, including Filter and the property changes,
-                // may run off the UI thread.
-                var items = await SongsDataStore.GetItemsAsync(true).ConfigureAwait(false); 
+                // The rest, including Filter and the property changes, runs back on the UI thread.
+                var items = await SongsDataStore.GetItemsAsync(true); 
                 // fill for selected year only 
                 foreach (var item in items.Where(item=>item.Year==Year.YearYear))
                 {
@@ -150,6 +151,7 @@ namespace NewEurovisionLyrics.ViewModels
             catch (Exception ex)
             {
                 Debug.WriteLine(ex);
+                UserDialogs.Instance.Toast("Sorry. Songs could not be loaded at the moment.");
             }
             finally
             {

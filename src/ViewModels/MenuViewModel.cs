@@ -5,6 +5,8 @@ using System.Diagnostics;
 using System.Threading.Tasks;
 using System.Windows.Input;
 
+using Acr.UserDialogs;
+
 
 using Xamarin.Forms;
 
@@ -90,6 +92,7 @@ namespace NewEurovisionLyrics.ViewModels
 			catch (Exception ex)
 			{
 				Debug.WriteLine(ex);
+				UserDialogs.Instance.Toast("Sorry. Years could not be loaded at the moment.");
 			}
 			finally
 			{
