@@ -104,18 +104,18 @@ namespace NewEurovisionLyrics.ViewModels
 
             // While the search bar is hidden the stored text is ignored and the full list is
             // shown, so hiding search clears the filter.
-            string FilterText =   SearchVisible ? this.FilterText : string.Empty;
+            string filterText =   SearchVisible ? FilterText : string.Empty;
 
             // Filter
-            if (!string.IsNullOrEmpty(FilterText))
+            if (!string.IsNullOrEmpty(filterText))
             {
                 // Upper-cases both sides for a case-insensitive match on country name, country,
                 // artist or title; any null field throws here.
                 var filteredSongsList = songsList.Where(song => (
-                    song.CountryName.ToUpper().Contains(FilterText.ToUpper()) ||
-                    song.Country.ToUpper().Contains(FilterText.ToUpper()) ||
-                    song.Artist.ToString().ToUpper().Contains(FilterText.ToUpper()) || 
-                    song.SongName.ToString().ToUpper().Contains(FilterText.ToUpper())
+                    song.CountryName.ToUpper().Contains(filterText.ToUpper()) ||
+                    song.Country.ToUpper().Contains(filterText.ToUpper()) ||
+                    song.Artist.ToUpper().Contains(filterText.ToUpper()) || 
+                    song.SongName.ToUpper().Contains(filterText.ToUpper())
                     ));
 
                 Songs = new ObservableCollection<Song>(filteredSongsList);
