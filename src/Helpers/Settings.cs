@@ -13,7 +13,7 @@ namespace NewEurovisionLyrics.Helpers
         /// <summary>
         /// Platform Small label size, used until a size is saved.
         /// </summary>
-        static readonly double LyricsFontSizeDefalut = Device.GetNamedSize(NamedSize.Small, typeof(Label));
+        static readonly double LyricsFontSizeDefault = Device.GetNamedSize(NamedSize.Small, typeof(Label));
 
         public static double LyricsFontSize
         {
@@ -21,7 +21,7 @@ namespace NewEurovisionLyrics.Helpers
             {
                 // The stored key is "LyricsFontSizeKey", from nameof, not "lyrics_font_size";
                 // renaming the constant loses saved sizes.
-                return AppSettings.GetValueOrDefault(nameof(LyricsFontSizeKey), LyricsFontSizeDefalut);
+                return AppSettings.GetValueOrDefault(nameof(LyricsFontSizeKey), LyricsFontSizeDefault);
             }
             set
             {

@@ -32,7 +32,7 @@ namespace NewEurovisionLyrics.ViewModels
             
             LyricsFontSize = Settings.LyricsFontSize;
             TextSizeAdjust(); 
-            AferTextSizeChange();
+            AfterTextSizeChange();
 
         }
 
@@ -82,14 +82,14 @@ namespace NewEurovisionLyrics.ViewModels
             // can still land one past a limit.
             LyricsFontSize++;
             TextSizeAdjust();
-            AferTextSizeChange();
+            AfterTextSizeChange();
         }
 
         private void SmallerSizeText(object obj)
         {
             LyricsFontSize--;
             TextSizeAdjust();
-            AferTextSizeChange();
+            AfterTextSizeChange();
         }
 
         public double LyricsFontSize { get; private set; }
@@ -109,7 +109,7 @@ namespace NewEurovisionLyrics.ViewModels
             CanShrink = LyricsFontSize > sizeMin;
         }
 
-        private void AferTextSizeChange()
+        private void AfterTextSizeChange()
         {
             OnPropertyChanged(nameof(LyricsFontSize));
             OnPropertyChanged(nameof(CanShrink));
