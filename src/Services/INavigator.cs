@@ -8,7 +8,7 @@ namespace NewEurovisionLyrics.Services
     /// </summary>
     public interface INavigator
     {
-        // Title: Push asynchronously
+        // Push asynchronously
 
         Task<TViewModel> PushAsync<TViewModel>(
            TViewModel viewModel)
@@ -25,7 +25,7 @@ namespace NewEurovisionLyrics.Services
               class,
               IViewModel;
 
-        // Title: Push (modal, asynchronously)
+        // Push (modal, asynchronously)
 
         Task<TViewModel> PushModalAsync<TViewModel>(
             TViewModel viewModel)
@@ -42,7 +42,7 @@ namespace NewEurovisionLyrics.Services
                 class,
                 IViewModel;
 
-        // Title: Pop (asynchronous)
+        // Pop (asynchronous)
 
         Task<IViewModel> PopAsync();
 

@@ -8,7 +8,6 @@ namespace NewEurovisionLyrics.ViewModels.Interfaces
     /// </summary>
     public interface IViewFactory
     {
-        // Remark: IViewFactory.Register
         void Register<TViewModel, TView>()
             where TViewModel : class, IViewModel
             where TView : Page;
