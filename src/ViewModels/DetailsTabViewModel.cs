@@ -20,8 +20,8 @@ namespace NewEurovisionLyrics.ViewModels
         {
             Tabs = new ObservableCollection<ContentPage>();
 
-            var songItemsPage = new SongPage(song);
-            Tabs.Add(songItemsPage);
+            var songPage = new SongPage(song);
+            Tabs.Add(songPage);
                
             // Tabs has a plain setter that raises nothing, so a bound view is told here that the
             // collection is ready.

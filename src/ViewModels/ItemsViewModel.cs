@@ -73,9 +73,9 @@ namespace NewEurovisionLyrics.ViewModels
             var mainPage = (MasterDetailPage)Application.Current.MainPage;
             mainPage.IsPresented = false;
 
-            var songItemsPage = new SongPage(song);
+            var songPage = new SongPage(song);
             var navigationPage = (NavigationPage)mainPage.Detail;
-            navigationPage.PushAsync(songItemsPage);
+            navigationPage.PushAsync(songPage);
         }
 
         public ICommand SearchShowHideCommand => new Command(SearchShowHide);
